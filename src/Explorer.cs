@@ -93,7 +93,7 @@ public class Explorer : MonoBehaviour
     }
     public void IsFullScreen()
     {
-        
+        Screen.fullScreen = !Screen.fullScreen;
     }
     public void dropdownChanged()
     {

@@ -62,6 +62,7 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width, height;
+        public static bool fullScreen;
     }
 
     public enum KeyCode { KeypadPlus, KeypadMinus, Q, E, A, D, W, S }

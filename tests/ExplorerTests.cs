@@ -159,4 +159,13 @@ public class ExplorerTests
         Screen.height = 400;
         Assert.Equal(20, Tick().w);
     }
+
+    [Fact]
+    public void FullScreenButtonSwitchesOnThenOff()
+    {
+        explorer.IsFullScreen();
+        Assert.True(Screen.fullScreen);
+        explorer.IsFullScreen();
+        Assert.False(Screen.fullScreen);
+    }
 }
