@@ -1,5 +1,4 @@
-// A stand-in for System.Matlab.Complex, an outside library that no registry serves: what Explorer
-// calls. Parse reads the Julia constant as typed: "a+bi", "a-bi", "a" or "bi"; anything else throws.
+// A stand-in for System.Matlab.Complex, which no registry serves. Parse reads "a+bi", "a-bi", "a" or "bi".
 using System.Globalization;
 
 namespace System.Matlab

@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine, the host of Explorer, which is not rebuilt here: only the
-// members that Explorer calls, and what a host needs to drive them. Nothing is rendered.
+// A plain stand-in for the Unity engine: the members Explorer calls, and what a host needs to drive
+// them. Material keeps what is set on it; nothing is rendered.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -18,7 +18,6 @@ namespace UnityEngine
         }
     }
 
-    // Keeps each value set on it: what the shader would receive.
     public class Material
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
@@ -58,7 +57,6 @@ namespace UnityEngine
         public static float Sin(float f) { return (float)Math.Sin(f); }
     }
 
-    // The window, as the host sets it.
     public static class Screen
     {
         public static int width, height;
@@ -69,7 +67,6 @@ namespace UnityEngine
 
     public static class Input
     {
-        // The keys that are down, filled by the host.
         public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
         public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
