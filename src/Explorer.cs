@@ -19,7 +19,7 @@ public class Explorer : MonoBehaviour
     public bool IsMandelbrot;
     private Vector2 smoothPos;
     private float smoothScale;
-    private float smothAngel;
+    private float smoothAngle;
     public float scale = 1;
 
     //this values shouold be changed by player using inputs
@@ -66,7 +66,7 @@ public class Explorer : MonoBehaviour
         angle =ArgModelu(angle);
         // Wrapping the smoothed angle keeps the lerp back to 0 from spinning through every whole
         // turn built up by Q/E.
-        smothAngel =ArgModelu( smothAngel);
+        smoothAngle =ArgModelu( smoothAngle);
     }
     private float ArgModelu(float arg)
     {
@@ -124,13 +124,13 @@ public class Explorer : MonoBehaviour
             // lands on the target.
             smoothPos = Vector2.Lerp(smoothPos, pos, 0.03f);
             smoothScale = Mathf.Lerp(smoothScale, scale, 0.03f);
-            smothAngel = Mathf.Lerp(smothAngel, angle, 0.03f);
+            smoothAngle = Mathf.Lerp(smoothAngle, angle, 0.03f);
         }
         else
         {
             smoothPos = pos;
             smoothScale = scale;
-            smothAngel = angle;
+            smoothAngle = angle;
         }
     }
 
@@ -150,7 +150,7 @@ public class Explorer : MonoBehaviour
         }
         mat.SetVector("_Area",
             new Vector4(smoothPos.x, smoothPos.y, width, height));
-        mat.SetFloat("_Angle", smothAngel);
+        mat.SetFloat("_Angle", smoothAngle);
         try
         {
             c = Complex.Parse(C);
