@@ -189,7 +189,7 @@ public class Explorer : MonoBehaviour
         }
     }
 
-    private void HandelInputs()
+    private void HandleInputs()
     {
         //Zoom In and Zoom Out
         if (Input.GetKey(KeyCode.KeypadPlus))
@@ -251,7 +251,7 @@ public class Explorer : MonoBehaviour
     /// </summary>
     private void FixedUpdate()
     {
-        HandelInputs();
+        HandleInputs();
         UpdateShader();
     }
 }
