@@ -63,12 +63,12 @@ public class Explorer : MonoBehaviour
         scale = 5;
         pos = new Vector2(0, 0);
         angle = 0;
-        angle =ArgModelu(angle);
+        angle =WrapAngle(angle);
         // Wrapping the smoothed angle keeps the lerp back to 0 from spinning through every whole
         // turn built up by Q/E.
-        smoothAngle =ArgModelu( smoothAngle);
+        smoothAngle =WrapAngle( smoothAngle);
     }
-    private float ArgModelu(float arg)
+    private float WrapAngle(float arg)
     {
         // Truncation toward zero wraps the angle into (-2π, 2π) and keeps its sign: 7 gives k = 1
         // and 0.717, while -7 gives k = -1 and -0.717.
