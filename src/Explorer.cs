@@ -137,7 +137,7 @@ public class Explorer : MonoBehaviour
     private void UpdateShader()
     {
         Lerping();
-        float aspect = (float) Screen.width / (float) Screen.height;
+        float aspect = (float) Screen.width / Screen.height;
         float width = smoothScale;
         float height = smoothScale;
         if (aspect > 1)
