@@ -22,7 +22,7 @@ public class Explorer : MonoBehaviour
     private float smoothAngle;
     public float scale = 1;
 
-    //this values shouold be changed by player using inputs
+    //these values should be changed by the player using inputs
     public TMP_InputField textBox;
     public TMP_Dropdown dropdown1;
     public float color = 0;
@@ -162,7 +162,7 @@ public class Explorer : MonoBehaviour
        
         mat.SetFloat("_Cx", (float)c.X);
         mat.SetFloat("_Cy", (float)c.Y);
-        //Set wich kind of fractal is used
+        //Set which kind of fractal is used
         mat.SetInt("_IsMandel", Convert.ToInt32(IsMandelbrot));
         mat.SetFloat("_Color", color);
         mat.SetFloat("_Repeat", repeat);
@@ -203,7 +203,7 @@ public class Explorer : MonoBehaviour
             scale *= 1.01f;
         }
         
-        //Trun on the screen
+        //Turn on the screen
         if (Input.GetKey(KeyCode.Q))
         {
             angle -= 0.03f;
